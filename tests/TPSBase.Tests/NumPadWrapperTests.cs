@@ -48,7 +48,7 @@ namespace TPSBase.Tests
             Application.DoEvents();
         }
 
-        private Form MessageBox()
+        private Form OwnedMessageBox()
         {
             return _form.OwnedForms.Single();
         }
@@ -96,7 +96,7 @@ namespace TPSBase.Tests
             _wrapper.Max = 100;
             Press("5", "0", "0");
             PressOk();
-            Form box = MessageBox();
+            Form box = OwnedMessageBox();
             Assert.Equal("Value out of range", box.Controls["MsgBoxText"].Text);
             Assert.Equal(0, _closedCount);
             Assert.Equal(DialogResult.Cancel, _wrapper.DialogResult);
@@ -109,7 +109,7 @@ namespace TPSBase.Tests
         public void OkWithoutNumberShowsInvalidValue()
         {
             PressOk();
-            Assert.Equal("Invalid value", MessageBox().Controls["MsgBoxText"].Text);
+            Assert.Equal("Invalid value", OwnedMessageBox().Controls["MsgBoxText"].Text);
             Assert.Equal(0, _closedCount);
         }
 
@@ -119,7 +119,7 @@ namespace TPSBase.Tests
             _wrapper.ExponentFormatButton = true;
             Press("1", "Exp", "9", "9", "9");
             PressOk();
-            Assert.Equal("Value out of range", MessageBox().Controls["MsgBoxText"].Text);
+            Assert.Equal("Value out of range", OwnedMessageBox().Controls["MsgBoxText"].Text);
             Assert.Equal(0, _closedCount);
         }
 
