@@ -269,14 +269,12 @@ namespace DRAVEVIO.Robotics.Tps.Controls
             {
                 if (_numpad.Target is System.Windows.Forms.TextBox)
                 {
-                    System.Windows.Forms.TextBox _txtBox = (System.Windows.Forms.TextBox)_numpad.Target;
-                    _txtBox.SelectAll();
+                    ((System.Windows.Forms.TextBox)_numpad.Target).SelectAll();
                 }
 
                 else if (_numpad.Target is DRAVEVIO.Robotics.Tps.Windows.Forms.TextBox)
                 {
-                    DRAVEVIO.Robotics.Tps.Windows.Forms.TextBox _txtBox = (DRAVEVIO.Robotics.Tps.Windows.Forms.TextBox)_numpad.Target;
-                    _txtBox.SelectAll();
+                    ((DRAVEVIO.Robotics.Tps.Windows.Forms.TextBox)_numpad.Target).SelectAll();
 
                 }
 
@@ -286,7 +284,6 @@ namespace DRAVEVIO.Robotics.Tps.Controls
             {
                 ExceptionHelp.HandleException(this, "OutOfRangeCallback", ex);
             }
-            return;
         }
 
 
