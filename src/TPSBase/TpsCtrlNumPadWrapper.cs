@@ -296,8 +296,8 @@ namespace DRAVEVIO.Robotics.Tps.Controls
 				{
 					SizeF height = pe.Graphics.MeasureString(_minText, _limitFont);
 					int x = 60;
-					pe.Graphics.DrawString(_minText, _limitFont, _brush, (float)20, (float)_yOffset);
-					pe.Graphics.DrawString(_minVal.ToString("f", _nfi), _limitFont, _brush, (float)x, (float)_yOffset);
+					pe.Graphics.DrawString(_minText, _limitFont, _brush, 20, _yOffset);
+					pe.Graphics.DrawString(_minVal.ToString("f", _nfi), _limitFont, _brush, x, _yOffset);
 
 					_yOffset += System.Convert.ToInt32(height.Height);
 					pe.Graphics.DrawString(_maxText, _limitFont, _brush, 20, _yOffset);
@@ -334,7 +334,7 @@ namespace DRAVEVIO.Robotics.Tps.Controls
                 pe.Graphics.FillRectangle(_brush, rect);
 
                 _brush.Color = this.ForeColor;
-                pe.Graphics.DrawString(this._limitTitleText, this._limitFont, _brush, (float)15, (float)yCenterOffset);
+                pe.Graphics.DrawString(this._limitTitleText, this._limitFont, _brush, 15, yCenterOffset);
                 _yOffset += 15;
             }
             catch (System.Exception ex)
