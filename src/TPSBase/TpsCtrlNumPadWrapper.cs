@@ -308,8 +308,6 @@ namespace DRAVEVIO.Robotics.Tps.Controls
 				}
                 else
                 {
-                    string limits = _tpsRM.GetString("NPWRPR_TXT_NOLIM");
-                    SizeF height = pe.Graphics.MeasureString(limits, _limitFont);
                     _yOffset = (_numpad.Top + _numpad.Height + 5); 
                 }
             }
