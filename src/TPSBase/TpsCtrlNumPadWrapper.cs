@@ -294,12 +294,12 @@ namespace DRAVEVIO.Robotics.Tps.Controls
                 _brush.Color = this.ForeColor;
 				if (_displayLimits == true)
 				{
-					SizeF height = pe.Graphics.MeasureString(_minText, _limitFont);
+					SizeF textSize = pe.Graphics.MeasureString(_minText, _limitFont);
 					int x = 60;
 					pe.Graphics.DrawString(_minText, _limitFont, _brush, 20, _yOffset);
 					pe.Graphics.DrawString(_minVal.ToString("f", _nfi), _limitFont, _brush, x, _yOffset);
 
-					_yOffset += System.Convert.ToInt32(height.Height);
+					_yOffset += System.Convert.ToInt32(textSize.Height);
 					pe.Graphics.DrawString(_maxText, _limitFont, _brush, 20, _yOffset);
 					pe.Graphics.DrawString(this._maxVal.ToString("f", _nfi), _limitFont, _brush, x, _yOffset);
 
@@ -321,13 +321,13 @@ namespace DRAVEVIO.Robotics.Tps.Controls
         {
             try
             {
-                SizeF height = pe.Graphics.MeasureString(this._limitTitleText, _limitFont);
-                int yCenterOffset = (int)(_yOffset - height.Height / 2.0f);
+                SizeF textSize = pe.Graphics.MeasureString(this._limitTitleText, _limitFont);
+                int yCenterOffset = (int)(_yOffset - textSize.Height / 2.0f);
 
                 // Clear alpha rect under title
                 const int rectYexpand = 2;
-                Rectangle rect = new Rectangle(12, yCenterOffset - rectYexpand, (int)height.Width + 2 * rectYexpand,
-                                               (int)height.Height + 2 * rectYexpand);
+                Rectangle rect = new Rectangle(12, yCenterOffset - rectYexpand, (int)textSize.Width + 2 * rectYexpand,
+                                               (int)textSize.Height + 2 * rectYexpand);
                 _brush.Color = this.BackColor;
                 pe.Graphics.FillRectangle(_brush, rect);
 
